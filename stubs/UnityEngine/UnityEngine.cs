@@ -23,7 +23,7 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 			EngineHost.objects.Add(this);
 		}
-		public bool active { get { return self; } set { self = value; } }
+		public bool active { get { return self; } }
 		public void SetActive(bool value) { self = value; }
 		public bool activeInHierarchy { get { return self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public GameObject gameObject { get { return this; } }
