@@ -153,7 +153,7 @@ public static class Host {
 			if (o.guiText != null)
 				line += o.name + ":" + o.guiText.text + " ";
 			if (o.guiTexture != null && o.guiTexture.enabled)
-				line += (o.guiTexture.texture == null ? "-" : o.guiTexture.texture.name) + " ";
+				line += o.guiTexture.texture.name + " ";
 		}
 		GameObject model = models == null ? null : models.FirstOrDefault(m => m.active);
 		if (model != null) {
