@@ -103,13 +103,13 @@ public class InGameUi : MonoBehaviour {
 				if (cam.GetScreenRect().Contains(Input.mousePosition)) { 
 					changecam = !changecam;
 					if(changecam){
-						// Toggles between a yawed camera and one with all components zero, and
+						// Toggles between a yawed camera and the identity rotation, and
 						// tells SmoothFollow2D which mode is active.
 						camera.transform.rotation = new Quaternion(camera.transform.rotation.x, -0.25f, camera.transform.rotation.z, 0.9f);
 						SmoothFollow2D.cam = true;
 					}
 					if(!changecam){
-						camera.transform.rotation = new Quaternion(0,0,0,0);
+						camera.transform.rotation = new Quaternion(0,0,0,1);
 						SmoothFollow2D.cam = false;
 					}
 					

@@ -41,7 +41,7 @@ public class GameTests {
 		Host.Load("game");
 		Assert.EndsWith("camera:(0, -0.25, 0, 0.9)", Host.Command("tap cam"));
 		Assert.True(SmoothFollow2D.cam);
-		Assert.EndsWith("camera:(0, 0, 0, 0)", Host.Command("tap cam"));
+		Assert.EndsWith("camera:(0, 0, 0, 1)", Host.Command("tap cam"));
 		Assert.False(SmoothFollow2D.cam);
 	}
 
