@@ -33,14 +33,14 @@ public class GUIUtils : MonoBehaviour {
 	public static GUITexture FindAndFit(string buttonName)
 		{
 		    float pageres = 800, minscreen = 1280;
-			GUITexture playButton = GameObject.Find(buttonName).guiTexture;
-			float buttonwidth = playButton.gameObject.guiTexture.pixelInset.width;
-			float buttonheight =  playButton.gameObject.guiTexture.pixelInset.height;
+			GUITexture button = GameObject.Find(buttonName).guiTexture;
+			float buttonwidth = button.gameObject.guiTexture.pixelInset.width;
+			float buttonheight =  button.gameObject.guiTexture.pixelInset.height;
 			xfun(buttonwidth, buttonheight);
 			xdashfun(buttonwidth, pageres, minscreen);
 			ydashfun (minscreen, xdashval);
 			zfun();
-			playButton.pixelInset = new Rect (0, 0, Screen.width/ydashval, Screen.width/zval);
-			return playButton;
+			button.pixelInset = new Rect (0, 0, Screen.width/ydashval, Screen.width/zval);
+			return button;
 		}		
 }
